@@ -19,7 +19,7 @@ namespace EvnoMex
 
         public EUM_2012r()
         {
-            String path = Path.Combine(Path.GetDirectoryName(typeof(EUM_2012r).Assembly.Location), "EUM.xml");
+            String path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EUM.xml");
             try
             {
                 foreach (XElement group in XDocument.Load(path).Root.Elements("Group"))
