@@ -608,19 +608,6 @@ namespace EvnoMex
                         }
                     }
 
-                    groupBox_date.Enabled = true;
-                    comboBox_sDate.Items.Clear();
-                    comboBox_eDate.Items.Clear();
-                    for (int u = 0; u < _dfs2FileRIn.nT; u++)
-                    {
-                        String currentTime = _dfs2FileRIn.T[u].ToShortDateString() + " " + _dfs2FileRIn.T[u].ToShortTimeString();
-                        comboBox_sDate.Items.Add(currentTime);
-                        comboBox_eDate.Items.Add(currentTime);
-                    }
-                    comboBox_sDate.SelectedIndex = 0;
-                    // By default the whole result period is selected.
-                    comboBox_eDate.SelectedIndex = _dfs2FileRIn.nT - 1;
-
                     toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
                 }
             }
@@ -718,6 +705,18 @@ namespace EvnoMex
                     }
                 }
                 comboBox_RItems.SelectedIndex = indBestScore;
+                groupBox_date.Enabled = true;
+                comboBox_sDate.Items.Clear();
+                comboBox_eDate.Items.Clear();
+                for (int u = 0; u < _dfs2FileRIn.nT; u++)
+                {
+                    String currentTime = _dfs2FileRIn.T[u].ToShortDateString() + " " + _dfs2FileRIn.T[u].ToShortTimeString();
+                    comboBox_sDate.Items.Add(currentTime);
+                    comboBox_eDate.Items.Add(currentTime);
+                }
+                comboBox_sDate.SelectedIndex = 0;
+                // By default the whole result period is selected.
+                comboBox_eDate.SelectedIndex = _dfs2FileRIn.nT - 1;
             }
 
             if (ok)

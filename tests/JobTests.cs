@@ -75,22 +75,30 @@ namespace Hydroperiod.Tests
             {
                 h.Write("r_overland.dfs2", 2, 2, 15, 30, new[] { "overland water elevation;Elevation;m", "depth of overland water;Water Depth;m" }, (t, z, i, j) => 1f, 3);
                 h.Write("r_PreProcessed.dfs2", 2, 2, 15, 30, new[] { "Land use;Grid Codes;Integer", "Surface topography;Elevation;m", "Bedrock;Elevation;m" }, (t, z, i, j) => 10f);
+
+                // A preprocessed file chosen as fine topography opens the matching result and model
+                // topography, with the best items and the result's dates.
                 h.Check("radioButton_SWD");
-                h.Choose("R", "r_overland.dfs2");
+                h.Choose("H", "r_PreProcessed.dfs2");
+                Assert.Equal("r_overland.dfs2", h.Get<TextBox>("textBox_RNameIn").Text);
                 Assert.Equal(1, h.Get<ComboBox>("comboBox_RItems").SelectedIndex);
                 Assert.Equal(3, h.Get<ComboBox>("comboBox_eDate").Items.Count);
                 Assert.Equal(2, h.Get<ComboBox>("comboBox_eDate").SelectedIndex);
                 Assert.Equal("r_PreProcessed.dfs2", h.Get<TextBox>("textBox_TNameIn").Text);
                 Assert.Equal(1, h.Get<ComboBox>("comboBox_TItems").SelectedIndex);
-                Assert.Equal("r_PreProcessed.dfs2", h.Get<TextBox>("textBox_HNameIn").Text);
                 // Two items match the fine topography equally: the first is taken.
                 Assert.Equal(1, h.Get<ComboBox>("comboBox_HItems").SelectedIndex);
 
-                // Choosing the model topography first opens the matching result.
+                // Chosen as model topography, it opens the matching result too.
                 h.Check("radioButton_SWL");
                 h.Choose("T", "r_PreProcessed.dfs2");
                 Assert.Equal("r_overland.dfs2", h.Get<TextBox>("textBox_RNameIn").Text);
                 Assert.Equal(0, h.Get<ComboBox>("comboBox_RItems").SelectedIndex);
+
+                // A result opens its model topography.
+                h.Check("radioButton_MIKE21", "radioButton_MIKESHE", "radioButton_SWD");
+                h.Choose("R", "r_overland.dfs2");
+                Assert.Equal("r_PreProcessed.dfs2", h.Get<TextBox>("textBox_TNameIn").Text);
                 Assert.Empty(h.Messages);
             }
         }
