@@ -803,6 +803,10 @@ namespace EvnoMex
                                 {
                                     textBox_RNameIn.Text = str2 + "_3DSZ.dfs3";
                                 }
+                                else if (radioButton_DPS.Checked)
+                                {
+                                    textBox_RNameIn.Text = str2 + "_2DSZ.dfs2";
+                                }
                                 else
                                 {
                                     textBox_RNameIn.Text = str2 + "_overland.dfs2";
@@ -935,6 +939,10 @@ namespace EvnoMex
                                 if (radioButton_HSZ.Checked)
                                 {
                                     textBox_RNameIn.Text = str2 + "_3DSZ.dfs3";
+                                }
+                                else if (radioButton_DPS.Checked)
+                                {
+                                    textBox_RNameIn.Text = str2 + "_2DSZ.dfs2";
                                 }
                                 else
                                 {
@@ -1492,6 +1500,7 @@ namespace EvnoMex
                     _logfile.WriteLine("Failed attempt to create file " + _dfs2FileOut.FileName);
                     _logfile.WriteLine("In " + _dfs2FileOut.FilePath);
                     toolStripStatusLabel1.Text = "Failed attempt to create file."; 
+                    CloseFiles();
                 }
                 tabControl1.Enabled = true;
             }

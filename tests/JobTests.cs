@@ -95,6 +95,15 @@ namespace Hydroperiod.Tests
                 Assert.Equal("r_overland.dfs2", h.Get<TextBox>("textBox_RNameIn").Text);
                 Assert.Equal(0, h.Get<ComboBox>("comboBox_RItems").SelectedIndex);
 
+                // For depth to the phreatic surface, either choice opens the 2D saturated-zone result.
+                h.Write("r_2DSZ.dfs2", 2, 2, 15, 30, new[] { "depth;Elevation;m" }, (t, z, i, j) => 1f);
+                h.Check("radioButton_DPS");
+                h.Choose("T", "r_PreProcessed.dfs2");
+                Assert.Equal("r_2DSZ.dfs2", h.Get<TextBox>("textBox_RNameIn").Text);
+                h.Check("radioButton_SWD", "radioButton_DPS");
+                h.Choose("H", "r_PreProcessed.dfs2");
+                Assert.Equal("r_2DSZ.dfs2", h.Get<TextBox>("textBox_RNameIn").Text);
+
                 // A result opens its model topography.
                 h.Check("radioButton_MIKE21", "radioButton_MIKESHE", "radioButton_SWD");
                 h.Choose("R", "r_overland.dfs2");
