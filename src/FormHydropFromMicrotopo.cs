@@ -652,41 +652,41 @@ namespace EvnoMex
             {
                 comboBox_RItems.Items.Clear();
 
-                String s0, s1, s2;
+                String wantedName, wantedDescription, wantedUnit;
                 if (radioButton_MIKESHE.Checked)
                 {
                     if (radioButton_SWD.Checked)
                     {
-                        s0 = "depth of overland water";
-                        s1 = "Water Depth";
-                        s2 = "m";
+                        wantedName = "depth of overland water";
+                        wantedDescription = "Water Depth";
+                        wantedUnit = "m";
                     }
                     else if (radioButton_SWL.Checked)
                     {
-                        s0 = "overland water elevation";
-                        s1 = "Elevation";
-                        s2 = "m";
+                        wantedName = "overland water elevation";
+                        wantedDescription = "Elevation";
+                        wantedUnit = "m";
                     }
                     else
                     {
-                        s0 = "head elevation in saturated zone";
-                        s1 = "Elevation";
-                        s2 = "m";
+                        wantedName = "head elevation in saturated zone";
+                        wantedDescription = "Elevation";
+                        wantedUnit = "m";
                     }
                 }
                 else
                 {
                     if (radioButton_SWD.Checked)
                     {
-                        s0 = "H Water Depth";
-                        s1 = "Water Depth";
-                        s2 = "m";
+                        wantedName = "H Water Depth";
+                        wantedDescription = "Water Depth";
+                        wantedUnit = "m";
                     }
                     else
                     {
-                        s0 = "Surface elevation";
-                        s1 = "Surface elevation";
-                        s2 = "m";
+                        wantedName = "Surface elevation";
+                        wantedDescription = "Surface elevation";
+                        wantedUnit = "m";
                     }
                 }
                 int bestScore = 0;
@@ -697,7 +697,7 @@ namespace EvnoMex
                 {
                     comboBox_RItems.Items.Add(_dfs2FileRIn.ListI[n]);
                     int currentScore = EUM_2012r.ScoreItems(_dfs2FileRIn.NameI[n], _dfs2FileRIn.QuantityI[n].ItemDescription, _dfs2FileRIn.QuantityI[n].UnitAbbreviation,
-                        s0, s1, s2);
+                        wantedName, wantedDescription, wantedUnit);
                     if (currentScore > bestScore)
                     {
                         bestScore = currentScore;
@@ -845,18 +845,18 @@ namespace EvnoMex
                 comboBox_TItems.MaxDropDownItems = 10;
                 if (_dfs2FileTIn.nI < 10) comboBox_TItems.MaxDropDownItems = _dfs2FileTIn.nI;
 
-                String s0, s1, s2;
+                String wantedName, wantedDescription, wantedUnit;
                 if (radioButton_MIKESHE.Checked)
                 {
-                    s0 = "Surface topography";
-                    s1 = "Elevation";
-                    s2 = "m";
+                    wantedName = "Surface topography";
+                    wantedDescription = "Elevation";
+                    wantedUnit = "m";
                 }
                 else
                 {
-                    s0 = "";
-                    s1 = "Bathymetry";
-                    s2 = "m";
+                    wantedName = "";
+                    wantedDescription = "Bathymetry";
+                    wantedUnit = "m";
                 }
 
                 int bestScore = 0;
@@ -864,7 +864,7 @@ namespace EvnoMex
                 for (int i = 0; i < _dfs2FileTIn.nI; i++)
                 {
                     comboBox_TItems.Items.Add(_dfs2FileTIn.ListI[i]);
-                    int currentScore = EUM_2012r.ScoreItems(_dfs2FileTIn.NameI[i], _dfs2FileTIn.QuantityI[i].ItemDescription, _dfs2FileTIn.QuantityI[i].UnitAbbreviation, s0, s1, s2);
+                    int currentScore = EUM_2012r.ScoreItems(_dfs2FileTIn.NameI[i], _dfs2FileTIn.QuantityI[i].ItemDescription, _dfs2FileTIn.QuantityI[i].UnitAbbreviation, wantedName, wantedDescription, wantedUnit);
                     if (currentScore > bestScore)
                     {
                         bestScore = currentScore;
@@ -986,18 +986,18 @@ namespace EvnoMex
                 comboBox_HItems.MaxDropDownItems = 10;
                 if (_dfs2FileHIn.nI < 10) comboBox_HItems.MaxDropDownItems = _dfs2FileHIn.nI;
 
-                String s0, s1, s2;
+                String wantedName, wantedDescription, wantedUnit;
                 if (radioButton_MIKESHE.Checked)
                 {
-                    s0 = "";
-                    s1 = "Elevation";
-                    s2 = "m";
+                    wantedName = "";
+                    wantedDescription = "Elevation";
+                    wantedUnit = "m";
                 }
                 else
                 {
-                    s0 = "";
-                    s1 = "Bathymetry";
-                    s2 = "m";
+                    wantedName = "";
+                    wantedDescription = "Bathymetry";
+                    wantedUnit = "m";
                 }
 
                 int bestScore = 0;
@@ -1005,7 +1005,7 @@ namespace EvnoMex
                 for (int i = 0; i < _dfs2FileHIn.nI; i++)
                 {
                     comboBox_HItems.Items.Add(_dfs2FileHIn.ListI[i]);
-                    int currentScore = EUM_2012r.ScoreItems(_dfs2FileHIn.NameI[i], _dfs2FileHIn.QuantityI[i].ItemDescription, _dfs2FileHIn.QuantityI[i].UnitAbbreviation, s0, s1, s2);
+                    int currentScore = EUM_2012r.ScoreItems(_dfs2FileHIn.NameI[i], _dfs2FileHIn.QuantityI[i].ItemDescription, _dfs2FileHIn.QuantityI[i].UnitAbbreviation, wantedName, wantedDescription, wantedUnit);
                     if (currentScore > bestScore)
                     {
                         bestScore = currentScore;
