@@ -1190,26 +1190,26 @@ namespace EvnoMex
                     toolStripProgressBar1.Maximum = numTimeStepsToConsider + _dfs2FileOut.nI;
                     toolStripProgressBar1.Value = 0;
 
-                    float[,] SAA = new float[1, 1];
-                    float[,] SAW = new float[1, 1];
-                    float[,] deps = new float[1, 1];
-                    float[,] deph = new float[1, 1];
-                    float[,] osh = new float[1, 1];
-                    float[,] NTS = new float[1, 1];
+                    float[,] hydroperiod = new float[1, 1];
+                    float[,] meanWL = new float[1, 1];
+                    float[,] meanWD = new float[1, 1];
+                    float[,] meanWDH = new float[1, 1];
+                    float[,] maxWD = new float[1, 1];
+                    float[,] maxNTS = new float[1, 1];
                     float maxNTSelev = 0.0f;
 
                     // Each statistic grid is allocated at full fine-grid size only when an output
                     // needs it. The 1x1 placeholders are never indexed because every use is
-                    // guarded by the same checkbox. SAA also serves as the wet-step count for
-                    // meanWDH, and deps as the depth sum.
-                    if (checkBox_hydroperiod.Checked || checkBox_meanWDH.Checked) SAA = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
-                    if (checkBox_meanWL.Checked) SAW = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
-                    if (checkBox_meanWD.Checked || checkBox_meanWDH.Checked) deps = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
-                    if (checkBox_meanWDH.Checked) deph = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
-                    if (checkBox_maxWD.Checked) osh = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                    // guarded by the same checkbox. hydroperiod also serves as the wet-step count for
+                    // meanWDH, and meanWD as the depth sum.
+                    if (checkBox_hydroperiod.Checked || checkBox_meanWDH.Checked) hydroperiod = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                    if (checkBox_meanWL.Checked) meanWL = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                    if (checkBox_meanWD.Checked || checkBox_meanWDH.Checked) meanWD = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                    if (checkBox_meanWDH.Checked) meanWDH = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                    if (checkBox_maxWD.Checked) maxWD = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
                     if (checkBox_maxNTS.Checked)
                     {
-                        NTS = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
+                        maxNTS = new float[_dfs2FileHIn.nY, _dfs2FileHIn.nX];
                         maxNTSelev = float.Parse(textBox_metersAG.Text, CultureInfo.InvariantCulture);
                     }
 
@@ -1331,22 +1331,22 @@ namespace EvnoMex
                                         // The sum covers every valid step, wet or dry. Dividing
                                         // later by the step count and adding the fine topography
                                         // back gives the mean level: mean(depth) + ground.
-                                        if (checkBox_meanWL.Checked) SAW[i, j] += h;
+                                        if (checkBox_meanWL.Checked) meanWL[i, j] += h;
                                         // Flooded means a depth strictly greater than zero.
                                         // Exactly 0 counts as dry for hydroperiod, depth sums and
                                         // maximum depth, though it still enters the mean water
                                         // level.
                                         if (h > 0.0f)
                                         {
-                                            if (checkBox_hydroperiod.Checked || checkBox_meanWDH.Checked) SAA[i, j] += 1.0f;
-                                            if (checkBox_meanWD.Checked || checkBox_meanWDH.Checked) deps[i, j] += h;
-                                            if (checkBox_maxWD.Checked && osh[i, j] < h) osh[i, j] = h;
+                                            if (checkBox_hydroperiod.Checked || checkBox_meanWDH.Checked) hydroperiod[i, j] += 1.0f;
+                                            if (checkBox_meanWD.Checked || checkBox_meanWDH.Checked) meanWD[i, j] += h;
+                                            if (checkBox_maxWD.Checked && maxWD[i, j] < h) maxWD[i, j] = h;
                                         }
                                         if (checkBox_maxNTS.Checked)
                                         {
                                             // Run length of consecutive counted steps with depth
                                             // above the threshold. Any step at or below it resets
-                                            // the run, and NTS keeps the longest run. Steps left
+                                            // the run, and maxNTS keeps the longest run. Steps left
                                             // out by the date range or season do not break a run,
                                             // and NODATA steps leave the running count unchanged.
                                             if (h > maxNTSelev)
@@ -1361,9 +1361,9 @@ namespace EvnoMex
                                                 numNTS[i, j] = 0;
                                             }
 
-                                            if (numNTS[i, j] > NTS[i, j])
+                                            if (numNTS[i, j] > maxNTS[i, j])
                                             {
-                                                NTS[i, j] = numNTS[i, j];
+                                                maxNTS[i, j] = numNTS[i, j];
                                             }
                                         }
                                     }
@@ -1394,33 +1394,33 @@ namespace EvnoMex
                             {
                                 if (checkBox_meanWL.Checked)
                                 {
-                                    SAW[i, j] = SAW[i, j] / numTimeStepsToConsider;
-                                    // SAW held the mean depth relative to the fine ground, so
+                                    meanWL[i, j] = meanWL[i, j] / numTimeStepsToConsider;
+                                    // meanWL held the mean depth relative to the fine ground, so
                                     // adding the fine elevation (converted to metres) turns it
                                     // back into a water level.
-                                    SAW[i, j] += _dfs2FileHIn.Values[i, j] * factor_H;
+                                    meanWL[i, j] += _dfs2FileHIn.Values[i, j] * factor_H;
                                 }
                                 if (checkBox_meanWDH.Checked)
                                 {
                                     // Mean depth during the hydroperiod divides by the wet-step
-                                    // count and must run before SAA is normalized on the next
-                                    // lines, because SAA is still a raw count here. A cell with no
+                                    // count and must run before hydroperiod is normalized on the next
+                                    // lines, because hydroperiod is still a raw count here. A cell with no
                                     // wet steps gets 0.
-                                    if (SAA[i, j] > 0.0f) deph[i, j] = deps[i, j] / SAA[i, j]; else deph[i, j] = 0.0f;
+                                    if (hydroperiod[i, j] > 0.0f) meanWDH[i, j] = meanWD[i, j] / hydroperiod[i, j]; else meanWDH[i, j] = 0.0f;
                                 }
                                 // This turns the wet-step count into the flooded fraction of
                                 // considered steps, in [0, 1].
-                                if (checkBox_hydroperiod.Checked) SAA[i, j] = SAA[i, j] / numTimeStepsToConsider;
-                                if (checkBox_meanWD.Checked) deps[i, j] = deps[i, j] / numTimeStepsToConsider;
+                                if (checkBox_hydroperiod.Checked) hydroperiod[i, j] = hydroperiod[i, j] / numTimeStepsToConsider;
+                                if (checkBox_meanWD.Checked) meanWD[i, j] = meanWD[i, j] / numTimeStepsToConsider;
                             }
                             else
                             {
-                                if (checkBox_hydroperiod.Checked) SAA[i, j] = _dfs2FileOut.NoDataValue;
-                                if (checkBox_meanWL.Checked) SAW[i, j] = _dfs2FileOut.NoDataValue;
-                                if (checkBox_meanWD.Checked) deps[i, j] = _dfs2FileOut.NoDataValue;
-                                if (checkBox_meanWDH.Checked) deph[i, j] = _dfs2FileOut.NoDataValue;
-                                if (checkBox_maxWD.Checked) osh[i, j] = _dfs2FileOut.NoDataValue;
-                                if (checkBox_maxNTS.Checked) NTS[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_hydroperiod.Checked) hydroperiod[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_meanWL.Checked) meanWL[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_meanWD.Checked) meanWD[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_meanWDH.Checked) meanWDH[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_maxWD.Checked) maxWD[i, j] = _dfs2FileOut.NoDataValue;
+                                if (checkBox_maxNTS.Checked) maxNTS[i, j] = _dfs2FileOut.NoDataValue;
                             }
                         }
                     }
@@ -1439,42 +1439,42 @@ namespace EvnoMex
                     // once per written grid.
                     if (checkBox_hydroperiod.Checked)
                     {
-                        _dfs2FileOut.Values = SAA;
+                        _dfs2FileOut.Values = hydroperiod;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
                     }
                     if (checkBox_meanWL.Checked)
                     {
-                        _dfs2FileOut.Values = SAW;
+                        _dfs2FileOut.Values = meanWL;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
                     }
                     if (checkBox_meanWD.Checked)
                     {
-                        _dfs2FileOut.Values = deps;
+                        _dfs2FileOut.Values = meanWD;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
                     }
                     if (checkBox_meanWDH.Checked)
                     {
-                        _dfs2FileOut.Values = deph;
+                        _dfs2FileOut.Values = meanWDH;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
                     }
                     if (checkBox_maxWD.Checked)
                     {
-                        _dfs2FileOut.Values = osh;
+                        _dfs2FileOut.Values = maxWD;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
                     }
                     if (checkBox_maxNTS.Checked)
                     {
-                        _dfs2FileOut.Values = NTS;
+                        _dfs2FileOut.Values = maxNTS;
                         _dfs2FileOut.WriteMatrix(_currentRegistration.OkFullFunctionality, decimals);
                         toolStripProgressBar1.Value++;
                         _dfs2FileOut.kI++;
