@@ -1107,7 +1107,7 @@ namespace EvnoMex
                     // skip them.
                     bool[] takeItemT = new bool[_dfs2FileRIn.nT];
                     int numTimeStepsToConsider = 0;
-                    int indSeason = 0;
+                    int seasonYear = 0;
                     float julSStart = 0.0f;
                     float julSEnd = 0.0f;
 
@@ -1127,7 +1127,7 @@ namespace EvnoMex
                         if (checkBox_Season.Checked)
                         {
                             year = _dfs2FileRIn.T[t].Year;
-                            if ((year != indSeason))
+                            if (year != seasonYear)
                             {
                                 try
                                 {
@@ -1161,7 +1161,7 @@ namespace EvnoMex
                                         throw ex;
                                     }
                                 }
-                                indSeason = year;
+                                seasonYear = year;
                                 julSStart = Math0D.GetJulianDay(sDate);
                                 // One day is added so the end date is inclusive: a step at any
                                 // time on the end day satisfies julDay < julSEnd. Example: end Oct
@@ -1243,18 +1243,18 @@ namespace EvnoMex
                         if (takeItemT[t])
                         { 
                             toolStripProgressBar1.Value++;
-                            String str3 = "Time step " + numDone.ToString("0") + "/" + numTimeStepsToConsider.ToString("0");
-                            if (numDone > 0) str3 += ". Remaining " + Math0D.GetRemainingTime(numDone, numTimeStepsToConsider, t0);
-                            str3 += "...";
+                            String stepText = "Time step " + numDone.ToString("0") + "/" + numTimeStepsToConsider.ToString("0");
+                            if (numDone > 0) stepText += ". Remaining " + Math0D.GetRemainingTime(numDone, numTimeStepsToConsider, t0);
+                            stepText += "...";
                             numDone++;
-                            toolStripStatusLabel1.Text = str3;
+                            toolStripStatusLabel1.Text = stepText;
                             // DoEvents keeps the status bar refreshing and lets the Escape key
                             // reach KeyDown during the long loop.
                             Application.DoEvents();
 
                             // comboBox_sDate holds one entry per result time step, so index t
                             // gives the date text of step t.
-                            _logfile.WriteLine("Processing " + comboBox_sDate.Items[t]?.ToString() + ", " + str3);
+                            _logfile.WriteLine("Processing " + comboBox_sDate.Items[t]?.ToString() + ", " + stepText);
 
                             if (radioButton_HSZ.Checked)
                             {
