@@ -405,7 +405,7 @@ namespace EvnoMex
 
             // Day is clamped to a valid day of the month; 2000 is a leap year, so Feb 29 is
             // allowed here and handled per year at run time.
-            numericUpDown_SSdd.Value = (decimal)Math0D.CheckDayOfMonth(2000, (int)numericUpDown_SSmo.Value, (int)numericUpDown_SSdd.Value);
+            numericUpDown_SSdd.Value = Math0D.CheckDayOfMonth(2000, (int)numericUpDown_SSmo.Value, (int)numericUpDown_SSdd.Value);
         }
 
         private void numericUpDown_SEdd_ValueChanged(object sender, EventArgs e)
@@ -417,7 +417,7 @@ namespace EvnoMex
                     numericUpDown_SEdd.Value = numericUpDown_SSdd.Value;
                 }
             }
-            numericUpDown_SEdd.Value = (decimal)Math0D.CheckDayOfMonth(2000, (int)numericUpDown_SEmo.Value, (int)numericUpDown_SEdd.Value);
+            numericUpDown_SEdd.Value = Math0D.CheckDayOfMonth(2000, (int)numericUpDown_SEmo.Value, (int)numericUpDown_SEdd.Value);
         }
 
         private void button_RFileIn_Click(object sender, EventArgs e)
@@ -1560,7 +1560,7 @@ namespace EvnoMex
             }
             if (!inputsOk)
             {
-                String message = "Please go to the '" + tabControl1.TabPages[1].Text + "' tab and specify the following file"; if (n > 1) message += "s";
+                String message = "Please go to the '" + tabPage_files.Text + "' tab and specify the following file"; if (n > 1) message += "s";
                 message += ":" + Environment.NewLine + fileNames;
                 MessageBox.Show(message, "Error message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1569,7 +1569,7 @@ namespace EvnoMex
             {
                 try
                 {
-                    float value = float.Parse(textBox_metersAG.Text, CultureInfo.InvariantCulture);
+                    float.Parse(textBox_metersAG.Text, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
