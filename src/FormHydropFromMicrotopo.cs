@@ -583,16 +583,16 @@ namespace EvnoMex
                     {
                         if (textBox_TNameIn.Text.Length == 0)
                         {
-                            String str1 = "_overland.dfs2";
-                            if (radioButton_HSZ.Checked) str1 = "_3DSZ.dfs3";
-                            else if (radioButton_DPS.Checked) str1 = "_2DSZ.dfs2";
+                            String suffix = "_overland.dfs2";
+                            if (radioButton_HSZ.Checked) suffix = "_3DSZ.dfs3";
+                            else if (radioButton_DPS.Checked) suffix = "_2DSZ.dfs2";
                             // When a MIKE SHE result follows the <root> naming pattern, the
                             // matching <root>_PreProcessed.dfs2 is opened as model topography, and
                             // as fine topography too if none is chosen.
-                            String str2 = textBox_RNameIn.Text.Length >= str1.Length ? textBox_RNameIn.Text.Substring(textBox_RNameIn.Text.Length - str1.Length, str1.Length) : "";
-                            if (str2.Equals(str1, StringComparison.OrdinalIgnoreCase))
+                            String str2 = textBox_RNameIn.Text.Length >= suffix.Length ? textBox_RNameIn.Text.Substring(textBox_RNameIn.Text.Length - suffix.Length, suffix.Length) : "";
+                            if (str2.Equals(suffix, StringComparison.OrdinalIgnoreCase))
                             {
-                                str2 = textBox_RNameIn.Text.Substring(0, textBox_RNameIn.Text.Length - str1.Length);
+                                str2 = textBox_RNameIn.Text.Substring(0, textBox_RNameIn.Text.Length - suffix.Length);
                                 textBox_TNameIn.Text = str2 + "_PreProcessed.dfs2";
                                 // The topography path combo is given the same index; both combos
                                 // hold the same list after updateComboBox_Path.
@@ -794,11 +794,11 @@ namespace EvnoMex
                     {
                         if (textBox_RNameIn.Text.Length == 0)
                         {
-                            String str1 = "_PreProcessed.dfs2";
-                            String str2 = textBox_TNameIn.Text.Length >= str1.Length ? textBox_TNameIn.Text.Substring(textBox_TNameIn.Text.Length - str1.Length, str1.Length) : "";
-                            if (str2.Equals(str1, StringComparison.OrdinalIgnoreCase))
+                            String suffix = "_PreProcessed.dfs2";
+                            String str2 = textBox_TNameIn.Text.Length >= suffix.Length ? textBox_TNameIn.Text.Substring(textBox_TNameIn.Text.Length - suffix.Length, suffix.Length) : "";
+                            if (str2.Equals(suffix, StringComparison.OrdinalIgnoreCase))
                             {
-                                str2 = textBox_TNameIn.Text.Substring(0, textBox_TNameIn.Text.Length - str1.Length);
+                                str2 = textBox_TNameIn.Text.Substring(0, textBox_TNameIn.Text.Length - suffix.Length);
                                 if (radioButton_HSZ.Checked)
                                 {
                                     textBox_RNameIn.Text = str2 + "_3DSZ.dfs3";
@@ -931,11 +931,11 @@ namespace EvnoMex
                     {
                         if (textBox_RNameIn.Text.Length == 0)
                         {
-                            String str1 = "_PreProcessed.dfs2";
-                            String str2 = textBox_HNameIn.Text.Length >= str1.Length ? textBox_HNameIn.Text.Substring(textBox_HNameIn.Text.Length - str1.Length, str1.Length) : "";
-                            if (str2.Equals(str1, StringComparison.OrdinalIgnoreCase))
+                            String suffix = "_PreProcessed.dfs2";
+                            String str2 = textBox_HNameIn.Text.Length >= suffix.Length ? textBox_HNameIn.Text.Substring(textBox_HNameIn.Text.Length - suffix.Length, suffix.Length) : "";
+                            if (str2.Equals(suffix, StringComparison.OrdinalIgnoreCase))
                             {
-                                str2 = textBox_HNameIn.Text.Substring(0, textBox_HNameIn.Text.Length - str1.Length);
+                                str2 = textBox_HNameIn.Text.Substring(0, textBox_HNameIn.Text.Length - suffix.Length);
                                 if (radioButton_HSZ.Checked)
                                 {
                                     textBox_RNameIn.Text = str2 + "_3DSZ.dfs3";
